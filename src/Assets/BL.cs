@@ -241,11 +241,12 @@ public class FishingGame : MonoBehaviour {
         ReadFishObj();
         
 		
-		this.tilihuifu ();
 		this.var_Map4OpenIsTrue = true;
 		this.var_Map1OpenIsTrue = true;
 		this.var_NowMapSelectNum = 1;
 		this.guanQiaJieShuosuo ();
+		this.tilihuifu ();
+		this.scload ();
 	
 		this.RefreshData ();
 		FishItemvar.ShuichiInit ();
@@ -1884,9 +1885,9 @@ public class FishingGame : MonoBehaviour {
 		if(fishInitIsNum!=0){
 			Debug.Log("fishInitIsNum!=0");
 		FishItem fishitemvar=new FishItem();
-		int nullfish=PlayerPrefs.GetInt("fish[" + var_fishnum_int.ToString() + "].Count");
+		int nullfish=PlayerPrefs.GetInt("fish[" + fishInitIsNum.ToString() + "].Count");
 			nullfish++;
-		PlayerPrefs.SetInt("fish[" + var_fishnum_int.ToString() + "].Count",nullfish);
+		PlayerPrefs.SetInt("fish[" + fishInitIsNum.ToString() + "].Count",nullfish);
 		
 		PlayerPrefs.Save();
 		}
