@@ -1,6 +1,6 @@
 // 代替品：Unity 引擎（UnityEngine）。Unity 在此无法获得，这只是让游戏脚本能运行的简单替身，不是重写引擎，
 // 只有脚本用到的成员。它也代替场景：GameObject.Find 与 Transform.Find 找不到同名物体时就地造一个
-// （Transform.Find 在场景根物体下造的面板先隐藏，其余都显示），玩家能看到的变化逐行写到标准输出。
+// （从场景根物体 Transform.Find 造出的那个物体是等着打开的面板，先隐藏；其余都显示），玩家能看到的变化逐行写到标准输出。
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -188,7 +188,7 @@ namespace UnityEngine
 				if (next == null)
 				{
 					GameObject made = new GameObject(names[i], t);
-					made.active = !(i == names.Length - 1 && t.m_parent == null && Engine.roots.Contains(t));
+					made.active = !(i == names.Length - 1 && m_parent == null && Engine.roots.Contains(this));
 					next = made.transform;
 				}
 				t = next;

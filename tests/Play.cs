@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Text.Json;
 using UnityEngine;
 using Xunit;
 
@@ -35,6 +37,12 @@ public class Play : IDisposable {
 	}
 
 	protected string Screen { get { return screen.ToString(); } }
+
+	// 云端里这个玩家的那一行
+	protected static Dictionary<string, string> CloudRow() {
+		var cloud = JsonSerializer.Deserialize<Dictionary<string, Dictionary<string, Dictionary<string, string>>>>(File.ReadAllText("BmobCloud.json"));
+		return cloud["FishingGame"][PlayerPrefs.GetString("user_string")];
+	}
 
 	public void Dispose() {
 		Console.SetOut(console);
