@@ -18,6 +18,13 @@ public class FishItemTests : Play {
 	}
 
 	[Fact]
+	public void LastPondFishIsPricedAndKeptAfterRestart() {
+		Assert.Contains("r_shui_maxhours: /2时", Do("FishInit fish64_0_66", "ShuiChuiTextShow", "ShuiChuiButtonClick"));
+		Restart();
+		Assert.Contains("shuichi_item_clone[70]/Button/Text (1): 1/3", Screen);
+	}
+
+	[Fact]
 	public void FishThatCannotBeKeptOrAFullPondIsRefused() {
 		string show = Do("FishInit fish21_0_55", "ShuiChuiTextShow");
 		Assert.Contains("r_shui_gold: 0", show);

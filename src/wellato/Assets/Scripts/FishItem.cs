@@ -211,7 +211,7 @@ public class FishItem : MonoBehaviour {
 	public void FishSaveAll () {
 		Debug.Log("进入FishItem,FishSaveAll()子程");
 		shuiChiData=null;//先写null保险一下
-		for(int i=1;i<70;i++){
+		for(int i=1;i<71;i++){
 			PlayerPrefs.SetInt("fish["+i+"].Count",  fish[i].Count);
 			PlayerPrefs.SetInt("fish["+i+"].StoreCount",  fish[i].StoreCount);
 			PlayerPrefs.SetInt("fish["+i+"].MaxMinute",  fish[i].MaxMinute);
@@ -231,7 +231,7 @@ public class FishItem : MonoBehaviour {
 		num=0;
 		NowAllStoreCount = 0;//每次都重头计算一次总量
 		shuiChiData =PlayerPrefs.GetString("shuiChiData");
-		for(int i=1;i<70;i++){
+		for(int i=1;i<71;i++){
 			fish[i].Count=PlayerPrefs.GetInt("fish["+i+"].Count");
 			fish[i].StoreCount = PlayerPrefs.GetInt ("fish[" + i + "].StoreCount");
 			NowAllStoreCount += fish[i].StoreCount;
