@@ -1,11 +1,8 @@
-using System;
 using UnityEngine;
 using Xunit;
 
 // 水池
 public class FishItemTests : Play {
-	static string HoursAgo(double hours) { return DateTime.Now.AddHours(-hours).ToString("yyyy-MM-dd HH:mm:ss"); }
-
 	[Fact]
 	public void CaughtFishGoesInThePondAndShowsItsPrice() {
 		string show = Do("FishInit fish7_0_3", "ShuiChuiTextShow");

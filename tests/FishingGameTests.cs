@@ -6,8 +6,6 @@ using Xunit;
 
 // FishingGame 的各项：签到、下竿、上钩、升级与关卡、体力、钻石兑换、关卡地图、鱼市、弹框
 public class FishingGameTests : Play {
-	static string HoursAgo(double hours) { return DateTime.Now.AddHours(-hours).ToString("yyyy-MM-dd HH:mm:ss"); }
-
 	[Fact]
 	public void SignInPaysTodaysRewardOnceAndClosesThePanel() {
 		Assert.Contains("Text7dayButton: 领取奖励", Do("day7"));

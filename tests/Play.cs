@@ -38,6 +38,11 @@ public class Play : IDisposable {
 
 	protected string Screen { get { return screen.ToString(); } }
 
+	// 存档里的时间格式，几小时之前
+	protected static string HoursAgo(double hours) {
+		return DateTime.Now.AddHours(-hours).ToString("yyyy-MM-dd HH:mm:ss");
+	}
+
 	// 云端里这个玩家的那一行
 	protected static Dictionary<string, string> CloudRow() {
 		var cloud = JsonSerializer.Deserialize<Dictionary<string, Dictionary<string, Dictionary<string, string>>>>(File.ReadAllText("BmobCloud.json"));
