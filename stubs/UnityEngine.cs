@@ -53,7 +53,6 @@ namespace UnityEngine
 		}
 
 		public Transform transform { get { return m_transform; } }
-		public bool activeSelf { get { return active; } }
 
 		public void SetActive(bool value)
 		{
@@ -215,7 +214,6 @@ namespace UnityEngine
 	{
 		readonly string m_text;
 		public TextAsset(string text) { m_text = text; }
-		public string text { get { return m_text; } }
 		public override string ToString() { return m_text; }
 	}
 
