@@ -10,6 +10,8 @@ using System.Text.Json;
 using cn.bmob.exception;
 using cn.bmob.io;
 using UnityEngine;
+// 云端：表名 → objectId → 列 → 值
+using Cloud = System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<string, string>>>;
 
 namespace cn.bmob.exception
 {
@@ -54,7 +56,7 @@ namespace cn.bmob.api
 
 		public void Create(string tablename, BmobTable data, BmobCallback<CreateCallbackData> callback)
 		{
-			Dictionary<string, Dictionary<string, Dictionary<string, string>>> cloud = Load();
+			Cloud cloud = Load();
 			if (!cloud.ContainsKey(tablename)) cloud[tablename] = new Dictionary<string, Dictionary<string, string>>();
 			string objectId = Guid.NewGuid().ToString("N").Substring(0, 10);
 			cloud[tablename][objectId] = Write(data);
@@ -64,7 +66,7 @@ namespace cn.bmob.api
 
 		public void Update(string tablename, string objectId, BmobTable data, BmobCallback<UpdateCallbackData> callback)
 		{
-			Dictionary<string, Dictionary<string, Dictionary<string, string>>> cloud = Load();
+			Cloud cloud = Load();
 			Dictionary<string, string> row = Find(cloud, tablename, objectId);
 			if (row == null)
 			{
@@ -86,7 +88,7 @@ namespace cn.bmob.api
 			callback(new T { objectId = objectId }, null);
 		}
 
-		static Dictionary<string, string> Find(Dictionary<string, Dictionary<string, Dictionary<string, string>>> cloud, string tablename, string objectId)
+		static Dictionary<string, string> Find(Cloud cloud, string tablename, string objectId)
 		{
 			if (objectId == null || !cloud.ContainsKey(tablename) || !cloud[tablename].ContainsKey(objectId)) return null;
 			return cloud[tablename][objectId];
@@ -99,13 +101,13 @@ namespace cn.bmob.api
 			return output.row;
 		}
 
-		static Dictionary<string, Dictionary<string, Dictionary<string, string>>> Load()
+		static Cloud Load()
 		{
-			if (!File.Exists(FileName)) return new Dictionary<string, Dictionary<string, Dictionary<string, string>>>();
-			return JsonSerializer.Deserialize<Dictionary<string, Dictionary<string, Dictionary<string, string>>>>(File.ReadAllText(FileName));
+			if (!File.Exists(FileName)) return new Cloud();
+			return JsonSerializer.Deserialize<Cloud>(File.ReadAllText(FileName));
 		}
 
-		static void Save(Dictionary<string, Dictionary<string, Dictionary<string, string>>> cloud)
+		static void Save(Cloud cloud)
 		{
 			JsonSerializerOptions options = new JsonSerializerOptions { WriteIndented = true, Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
 			File.WriteAllText(FileName, JsonSerializer.Serialize(cloud, options));
