@@ -54,13 +54,16 @@ public class FishItemTests : Play {
 		PlayerPrefs.SetInt("fish[8].Count", 1);
 		PlayerPrefs.SetInt("fish[8].StoreCount", 1);
 		PlayerPrefs.SetString("fish[8].StoreStartDate", HoursAgo(17));
+		PlayerPrefs.SetInt("fish[7].StoreCount", 1);
 		Restart();
+		Assert.Contains("TextShuiChiMaxCount: 总容量2/15", Screen);
 		string details = Do("ButtonClick shuichi_item_clone[8]");
 		Assert.Contains("shuxiangall/chuichimessagebox shown", details);
 		Assert.Contains("chuichimessagebox/Image/TextTs: 恭喜！成长已满,出售获得：", details);
 		Assert.DoesNotContain("出售成功", Do("SellButtonClick"));
 		string sold = Do("Login", "SellButtonClick");
 		Assert.Contains("Text_piao_box2: 出售成功！", sold);
+		Assert.Contains("TextShuiChiMaxCount: 总容量1/15", sold);
 		Assert.Equal(195, game.blvar.var_gold_int);
 		Assert.Equal(1, game.blvar.var_diamond_int);
 		Assert.Equal(0, PlayerPrefs.GetInt("fish[8].StoreCount"));

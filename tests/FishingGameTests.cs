@@ -200,6 +200,9 @@ public class FishingGameTests : Play {
 		string empty = Do("scbutton 7");
 		Assert.Contains("sc <- tanchu okdhk", empty);
 		Assert.Contains("没有这种鱼，快点去钓吧！", empty);
+		PlayerPrefs.SetInt("var_alladdday_int", 3);
+		Restart();
+		Assert.Contains("当前一共可售4200金币", Do("scbutton 7"));
 	}
 
 	[Fact]

@@ -1008,6 +1008,7 @@ public class FishingGame : MonoBehaviour {
 				Debug.Log("var_sc_yunum[i]"+var_sc_yunum[i]);
 			}
 		}
+		var_alladdday_int=PlayerPrefs.GetInt("var_alladdday_int");
 		if (var_alladdday_int==0 ||var_alladdday_int ==1) 
 			var_scyubeilv_double=1.2;
 		

@@ -44,8 +44,8 @@ public class FishItem : MonoBehaviour {
 		for(int i=0;i<100;i++){
 			fish[i]= new FishInfo();
 		}
-		SetTextShuiChiMaxCount();//设置水池最大容量
 		FishLoadAll ();
+		SetTextShuiChiMaxCount();//设置水池最大容量
 		for(int i=1;i<71;i++){
 			if(i==21||i==22||i==23||i==24||i==26||i==30||i==32||i==43||i==44||i==45||i==46||i==56||i==57||i==63||i==69){
 				continue;
