@@ -262,10 +262,10 @@ namespace UnityEngine
 
 		public static bool HasKey(string key) { return Keys.ContainsKey(key); }
 		public static void SetInt(string key, int value) { Keys[key] = value.ToString(); }
-		public static int GetInt(string key)
+		public static int GetInt(string key, int defaultValue = 0)
 		{
 			int value;
-			return Keys.ContainsKey(key) && int.TryParse(Keys[key], out value) ? value : 0;
+			return Keys.ContainsKey(key) && int.TryParse(Keys[key], out value) ? value : defaultValue;
 		}
 		public static void SetString(string key, string value) { Keys[key] = value ?? ""; }
 		public static string GetString(string key) { return Keys.ContainsKey(key) ? Keys[key] : ""; }

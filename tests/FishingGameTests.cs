@@ -82,6 +82,14 @@ public class FishingGameTests : Play {
 		float reel = (bl.fishZero[3].LvSpeed + 0.001f) * 2 + (bl.var_WinFishWeight_int < 100 ? 100 : 0);
 		Assert.Equal(reel, bl.var_LvSpeed_float, 3);
 		Assert.Equal((int)(gold * 1.3f), bl.var_WinGlod_int);
+		// 大物师竿钓鳙鱼：这个种子落在七成的秒杀里
+		PlayerPrefs.SetInt("shopGoods6_IsSelect", 0);
+		PlayerPrefs.SetInt("shopGoods16_Count", 1);
+		PlayerPrefs.SetInt("shopGoods16_IsSelect", 1);
+		Restart();
+		UnityEngine.Random.InitState(1);
+		Do("FishInit fish6_0_5");
+		Assert.True(game.blvar.var_LvSpeed_float > 100);
 	}
 
 	[Fact]
@@ -118,6 +126,10 @@ public class FishingGameTests : Play {
 		string over = Do("subtili");
 		Assert.Contains("普通鱼饵不足，请到渔市购买。", over);
 		Assert.Contains("gan <- goods over", over);
+		PlayerPrefs.SetInt("shopGoods1_Count", 5);
+		PlayerPrefs.SetInt("shopGoods10_IsSelect", 1);
+		Assert.Contains("经验汽水用完啦！请到渔市购买。", Do("subtili"));
+		Assert.Equal(5, PlayerPrefs.GetInt("shopGoods1_Count"));
 	}
 
 	[Fact]
@@ -196,13 +208,17 @@ public class FishingGameTests : Play {
 	public void FishMarketPricesTenFishAtTheStreakMultiplierAndEmptiesOnSale() {
 		Assert.Contains("当前一共可售2520金币", Do("scbutton 7"));
 		Assert.Contains("不足10条，不能享受倍率，当前一共可售850金币", Do("scbutton 8"));
+		Assert.Contains("没有这种鱼，快点去钓吧！", Do("scbutton 1"));
+		PlayerPrefs.SetInt("var_alladdday_int", 3);
+		Restart();
+		Assert.Contains("当前一共可售4200金币", Do("scbutton 7"));
 		Do("scbutton 7", "mallsell");
 		string empty = Do("scbutton 7");
 		Assert.Contains("sc <- tanchu okdhk", empty);
 		Assert.Contains("没有这种鱼，快点去钓吧！", empty);
-		PlayerPrefs.SetInt("var_alladdday_int", 3);
 		Restart();
-		Assert.Contains("当前一共可售4200金币", Do("scbutton 7"));
+		Assert.Contains("没有这种鱼，快点去钓吧！", Do("scbutton 7"));
+		Assert.Contains("当前一共可售850金币", Do("scbutton 8"));
 	}
 
 	[Fact]

@@ -42,5 +42,11 @@ public class YushibuffTests : Play {
 		Do("ToggleSelect", "subtili");
 		Assert.Equal(0, PlayerPrefs.GetInt("shopGoods1_IsSelect"));
 		Assert.Equal(70, PlayerPrefs.GetInt("shopGoods1_Count"));
+		PlayerPrefs.SetInt("shopGoods10_Count", 50);
+		PlayerPrefs.SetInt("shopGoods10_IsSelect", 1);
+		Restart();
+		GameObject.Find("ListToggle10").GetComponent<Toggle>().isOn = false;
+		Do("ToggleSelect", "FishInit fish7_0_3");
+		Assert.Equal(game.blvar.var_WinFishWeight_int, game.blvar.var_WinExp_int);
 	}
 }

@@ -373,7 +373,7 @@ public class FishingGame : MonoBehaviour {
                 var_odds_num = 1;
             if (num > 1 && num <= 4)
                 var_odds_num = 3;
-            if (num <= 10)
+            if (num > 4 && num <= 10)
                 var_odds_num = 10;
             if (num > 10 && num <= 30)
                 var_odds_num = 20;
@@ -958,7 +958,7 @@ public class FishingGame : MonoBehaviour {
 				if (var_fishweight_int > var_level_num_exp[num * 2 + 1]) {
 					leveldownText2.text = "【通关条件】：已达成";
 				} else {
-					leveldownText2.text = "【通关条件】：等级达到" + (var_levelnow_int*2 + 1) + "级";
+					leveldownText2.text = "【通关条件】：等级达到" + (num*2 + 1) + "级";
 				}
 				Debug.Log ("var_levelnow_int"+var_levelnow_int);
 				leveldownText3.text="完成度："+var_fishweight_int.ToString () + "/" +var_level_num_exp[num*2+1].ToString ();
@@ -983,9 +983,9 @@ public class FishingGame : MonoBehaviour {
 		var_sc_yunum [7] = 10;
 		var_sc_yunum [8] = 5;
 		var_sc_yunum [9] = 0;
-		PlayerPrefs.SetInt (var_sc_yunum [7].ToString (), 10);
-		PlayerPrefs.SetInt (var_sc_yunum [8].ToString (), 5);
-		PlayerPrefs.SetInt (var_sc_yunum [9].ToString (), 0);
+		PlayerPrefs.SetInt ("var_sc_yunum7", 10);
+		PlayerPrefs.SetInt ("var_sc_yunum8", 5);
+		PlayerPrefs.SetInt ("var_sc_yunum9", 0);
 		PlayerPrefs.Save ();
 
 	}
@@ -995,15 +995,15 @@ public class FishingGame : MonoBehaviour {
 		var_sc_yunum [7] = 10;
 		var_sc_yunum [8] = 5;
 		var_sc_yunum [9] = 0;
-		PlayerPrefs.SetInt (var_sc_yunum [7].ToString (), 10);
-		PlayerPrefs.SetInt (var_sc_yunum [8].ToString (), 5);
-		PlayerPrefs.SetInt (var_sc_yunum [9].ToString (), 0);
+		PlayerPrefs.SetInt ("var_sc_yunum7", PlayerPrefs.GetInt ("var_sc_yunum7", 10));
+		PlayerPrefs.SetInt ("var_sc_yunum8", PlayerPrefs.GetInt ("var_sc_yunum8", 5));
+		PlayerPrefs.SetInt ("var_sc_yunum9", PlayerPrefs.GetInt ("var_sc_yunum9", 0));
 		PlayerPrefs.Save ();
 		
 		if (GameObject.Find("ylGameObject")) {
 		
 			for (int i = 1; i < 25; i++) {
-				var_sc_yunum [i]=PlayerPrefs.GetInt (var_sc_yunum [i].ToString ());
+				var_sc_yunum [i]=PlayerPrefs.GetInt ("var_sc_yunum"+i);
 				GameObject.Find ("scyu"+i+"Text 1").GetComponent<Text>().text=var_sc_yunum [i].ToString ();
 				Debug.Log("var_sc_yunum[i]"+var_sc_yunum[i]);
 			}
@@ -1061,8 +1061,6 @@ public class FishingGame : MonoBehaviour {
 		yuonegold [22] = 40;
 		yuonegold [23] = 20;
 		yuonegold [24] = 60;
-		var_sc_yunum [1] = 3;
-		var_sc_yunum [2] = 4;
 		Debug.Log ("点击到了，此鱼单价为："+yuonegold[num]+"数量为："+var_sc_yunum[num]+"当前倍率："+var_scyubeilv_double+",总价："+yuonegold[num]*var_sc_yunum[num]*var_scyubeilv_double);
 		var_NowMallFish_int = num;
 		if (var_sc_yunum [num] < 1) {
@@ -1086,7 +1084,7 @@ public class FishingGame : MonoBehaviour {
 	}
 	public void mallsell(){
 		var_sc_yunum[var_NowMallFish_int] = 0;
-		PlayerPrefs.SetInt ("var_sc_yunum[var_NowMallFish_int]", var_sc_yunum[var_NowMallFish_int]);
+		PlayerPrefs.SetInt ("var_sc_yunum"+var_NowMallFish_int, var_sc_yunum[var_NowMallFish_int]);
 	}
 
 	public void RefreshData(){
@@ -1339,7 +1337,6 @@ public class FishingGame : MonoBehaviour {
                 fishObjs[index].fishInitIsNum = int.Parse(values[2]);
                 fishObjs[index].WinFishName = values[3];
                 nowfishname=values[3];
-				buff(4);
 				fishObjs[index].WinDiamond = int.Parse(values[4]);
                 fishObjs[index].WinFishNum = int.Parse(values[5]);
                 fishObjs[index].WinLong = 0;
@@ -1388,6 +1385,7 @@ public class FishingGame : MonoBehaviour {
 		var_LvSubSpeed_float = fishZero[size].LvSubSpeed;
 		var_LvSpeedBaoji_float = fishZero[size].LvSpeedBaoji;
 		var_Random_Baoji_MaxNum = fishZero[size].Random_Baoji_MaxNum;
+		buff(4);
         buff(2);
         //赋值到中间变量，然后传递給鱼脚本重新赋值
         Text fishName=GameObject.Find("TextFishName").GetComponent<Text>();
@@ -1904,13 +1902,13 @@ public class FishingGame : MonoBehaviour {
 	public void subtili(){
 		
 		if (var_tili_int > 0) {
-			var_tili_int-=1;
 			if (yushibuffvar.subGoods() == false) {
 				Debug.Log ("减体力前，判断是否减掉goods，正常减掉后继续，否则截断！");
 				ganfsm = GameObject.Find ("gan").GetComponent<PlayMakerFSM> ();
 				ganfsm.Fsm.Event ("goods over");
 				return;
 			}else{
+				var_tili_int-=1;
 				SaveAll ();
 				RefreshData ();
 			}

@@ -448,6 +448,7 @@ public class yushibuff : MonoBehaviour
 			shopbuff.coke_exp =1.5f;//加成
 		}else{
 			shopGoods10.IsSelect = 0;
+			shopbuff.coke_exp = 0f;
 		}
 
 		toggle = GameObject.Find ("ListToggle11").GetComponent<Toggle> ();
@@ -1517,10 +1518,13 @@ public class yushibuff : MonoBehaviour
 
 
 
+		if(shopGoods2.IsSelect==1){
+			shopbuff.YuerBuff = 0.05f;
+		}
 		if(shopGoods3.IsSelect==1){
 			shopbuff.YuerBuff = 0.1f;
 		}
-		if(shopGoods3.IsSelect==0){
+		if(shopGoods2.IsSelect==0&&shopGoods3.IsSelect==0){
 			shopbuff.YuerBuff = 0f;
 		}
 
@@ -1658,7 +1662,7 @@ public class yushibuff : MonoBehaviour
 				shopGoods2.Count -= 1;
 			}else{
 				open_ok_dhk_shop("中级鱼饵不足，请到渔市购买。");
-				subGoodsReturn();
+				shopLoadAll ();
 				return false;
 			}
 		}
@@ -1667,7 +1671,7 @@ public class yushibuff : MonoBehaviour
 				shopGoods3.Count -= 1;
 			}else{
 				open_ok_dhk_shop("高级鱼饵不足，请到渔市购买。");
-				subGoodsReturn();
+				shopLoadAll ();
 				return false;
 			}
 		}
@@ -1679,7 +1683,7 @@ public class yushibuff : MonoBehaviour
 				shopGoods10.Count -= 1;
 			}else{
 				open_ok_dhk_shop("经验汽水用完啦！请到渔市购买。");
-				subGoodsReturn();
+				shopLoadAll ();
 				return false;
 			}
 		}
@@ -1688,7 +1692,7 @@ public class yushibuff : MonoBehaviour
 				shopGoods11.Count -= 1;
 			}else{
 				open_ok_dhk_shop("金币汽水用完啦！请到渔市购买。");
-				subGoodsReturn();
+				shopLoadAll ();
 				return false;
 			}
 		}
@@ -1697,7 +1701,7 @@ public class yushibuff : MonoBehaviour
 				shopGoods12.Count -= 1;
 			}else{
 				open_ok_dhk_shop("稀有度汽水用完啦！请到渔市购买。");
-				subGoodsReturn();
+				shopLoadAll ();
 				return false;
 			}
 		}
@@ -1706,7 +1710,7 @@ public class yushibuff : MonoBehaviour
 				shopGoods13.Count -= 1;
 			}else{
 				open_ok_dhk_shop("爆击汽水用完啦！请到渔市购买。");
-				subGoodsReturn();
+				shopLoadAll ();
 				return false;
 			}
 		}
@@ -1715,7 +1719,7 @@ public class yushibuff : MonoBehaviour
 				shopGoods14.Count -= 1;
 			}else{
 				open_ok_dhk_shop("大鱼汽水用完啦！请到渔市购买。");
-				subGoodsReturn();
+				shopLoadAll ();
 				return false;
 			}
 		}
@@ -1724,7 +1728,7 @@ public class yushibuff : MonoBehaviour
 				shopGoods15.Count -= 1;
 			}else{
 				open_ok_dhk_shop("力量汽水用完啦！请到渔市购买。");
-				subGoodsReturn();
+				shopLoadAll ();
 				return false;
 			}
 		}
