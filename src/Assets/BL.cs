@@ -1761,7 +1761,6 @@ public class FishingGame : MonoBehaviour {
 			Debug.Log ("：var_LvSpeed_float力量药水后，如果有@" + var_LvSpeed_float);
 			//暴击药水，提高暴击率2倍
 			if (yushibuffvar.shopbuff.coke_baoji != 0) {
-				float baojiOne=var_Random_Baoji_MaxNum*yushibuffvar.shopbuff.coke_baoji;
 				var_Random_Baoji_MaxNum = var_Random_Baoji_MaxNum*2;
 			}
 			//碳素竿秒杀几率
@@ -1781,11 +1780,11 @@ public class FishingGame : MonoBehaviour {
 				
 			}
 
-			if (var_WinFishWeight_int < 500&&yushibuffvar.shopbuff.GanBuff == 4.3) {;
+			if (var_WinFishWeight_int < 500&&yushibuffvar.shopbuff.GanBuff == 4.3) {
 				var_LvSpeed_float += 100;
 				
 			}
-			if (var_WinFishWeight_int < 1000&&yushibuffvar.shopbuff.GanBuff == 4.3&&UnityEngine.Random.Range (1, 11)==1) {;
+			if (var_WinFishWeight_int < 1000&&yushibuffvar.shopbuff.GanBuff == 4.3&&UnityEngine.Random.Range (1, 11)==1) {
 				var_LvSpeed_float += 100;
 				
 			}
@@ -1834,13 +1833,13 @@ public class FishingGame : MonoBehaviour {
 		if (mode == 4) {  //鱼种特色加成
 			Debug.Log ("进入特色加成@ 鱼name为@" + nowfishname);
 			Debug.Log ("yushibuffvar.shopbuff.coke_lvspeed为@"+yushibuffvar.shopbuff.coke_lvspeed);
-			if (yushibuffvar.shopbuff.GanBuff == 3&&nowfishname == "鲢鱼"&&UnityEngine.Random.Range (1, 11)>3) {;
+			if (yushibuffvar.shopbuff.GanBuff == 3&&nowfishname == "鲢鱼"&&UnityEngine.Random.Range (1, 11)>3) {
 				yushibuffvar.shopbuff.coke_lvspeed += 100;
 			}
-			if (yushibuffvar.shopbuff.GanBuff == 4&&nowfishname == "鳙鱼"&&UnityEngine.Random.Range (1, 11)>3) {;
+			if (yushibuffvar.shopbuff.GanBuff == 4&&nowfishname == "鳙鱼"&&UnityEngine.Random.Range (1, 11)>3) {
 				var_LvSpeed_float += 100;
 			}
-			if (yushibuffvar.shopbuff.GanBuff == 4.6&&nowfishname == "鲤鱼"&&UnityEngine.Random.Range (1, 11)>3) {;
+			if (yushibuffvar.shopbuff.GanBuff == 4.6&&nowfishname == "鲤鱼"&&UnityEngine.Random.Range (1, 11)>3) {
 				var_LvSpeed_float += 100;
 			}
 			if (yushibuffvar.shopbuff.GanBuff == 5.2&&UnityEngine.Random.Range (1, 11)>4)
@@ -1883,7 +1882,6 @@ public class FishingGame : MonoBehaviour {
 		var_fishnum_int+= 1;
 		if(fishInitIsNum!=0){
 			Debug.Log("fishInitIsNum!=0");
-		FishItem fishitemvar=new FishItem();
 		int nullfish=PlayerPrefs.GetInt("fish[" + fishInitIsNum.ToString() + "].Count");
 			nullfish++;
 		PlayerPrefs.SetInt("fish[" + fishInitIsNum.ToString() + "].Count",nullfish);
@@ -2138,7 +2136,7 @@ public class FishingGame : MonoBehaviour {
     {	if (a == null) {
 			return;
 		}
-			GameObject gameObj = (GameObject)GameObject.Instantiate (piao_box_fab2);
+			GameObject gameObj = GameObject.Instantiate (piao_box_fab2);
 			gameObj.transform.parent = GameObject.Find ("gold_pos").transform;
 			gameObj.transform.localScale = new Vector3 (1, 1, 1);
 			Text textPiaoBox1 = GameObject.Find ("Text_piao_box2").GetComponent<UnityEngine.UI.Text> ();
@@ -2147,9 +2145,7 @@ public class FishingGame : MonoBehaviour {
     }
 	    private int DateCompare(System.DateTime DateTime1, System.DateTime DateTime2)
 	    {
-	        int returnValue = 0;//DateTime1<DateTime2（时间顺序不对）
-	        returnValue = System.DateTime.Compare(DateTime1, DateTime2);
-	        return returnValue;
+	        return System.DateTime.Compare(DateTime1, DateTime2);//DateTime1<DateTime2（时间顺序不对）
 	    }
 	    public void tilihuifu()
     {
@@ -2193,7 +2189,6 @@ public class FishingGame : MonoBehaviour {
             }
         }
         //3.防止现在的体力大于体力上限，
-        int firstrunnow = var_tili_int;
 		if (var_tilimax_int <= var_tili_int)
         {
             Debug.Log("进入NET bmob_convar.isLogin == true && PlayerPrefs.HasKeyuser_string");
@@ -2228,17 +2223,17 @@ public class FishingGame : MonoBehaviour {
 				
 				if (DateDiff_hours (nowdatetime, loaddatetime) != "0") {
 					
-					int temporay = int.Parse (DateDiff_hours (nowdatetime, loaddatetime));
-					if (temporay < 0) {
-						temporay -= temporay;
+					int huifuTili = int.Parse (DateDiff_hours (nowdatetime, loaddatetime));
+					if (huifuTili < 0) {
+						huifuTili -= huifuTili;
 					}
-					temporay *= var_tiliadd_int;
+					huifuTili *= var_tiliadd_int;
 					if (var_tili_int < var_tilimax_int) {
-						if (var_tilimax_int - var_tili_int >= temporay) {
-							var_tili_int += temporay;
-							todayHuifuTili +=temporay;
-							if (temporay > 0) {
-								open_ok_dhk ("赠送体力+" + temporay);
+						if (var_tilimax_int - var_tili_int >= huifuTili) {
+							var_tili_int += huifuTili;
+							todayHuifuTili +=huifuTili;
+							if (huifuTili > 0) {
+								open_ok_dhk ("赠送体力+" + huifuTili);
 								getfzbDateTime = System.DateTime.Now;
 							}
 						} else {
@@ -2320,7 +2315,6 @@ public class FishingGame : MonoBehaviour {
             }
         }
 		//3.防止现在的体力大于体力上限，
-		int firstrunnow = var_tili_int;
 		if (var_tilimax_int <= var_tili_int)
 		{
 			Debug.Log("体力值满，或超出上限，返回");
@@ -2351,17 +2345,17 @@ public class FishingGame : MonoBehaviour {
 				} else {
 					if (DateDiff_hours (nowdatetime, loaddatetime) != "0") {
 					
-						int temporay = int.Parse (DateDiff_hours (nowdatetime, loaddatetime));
-						if (temporay < 0) {
-							temporay -= temporay;
+						int huifuTili = int.Parse (DateDiff_hours (nowdatetime, loaddatetime));
+						if (huifuTili < 0) {
+							huifuTili -= huifuTili;
 						}
-						temporay *= var_tiliadd_int;
+						huifuTili *= var_tiliadd_int;
 						if (var_tili_int < var_tilimax_int) {
-							if (var_tilimax_int - var_tili_int >= temporay) {
-								var_tili_int += temporay;
-								todayHuifuTili+=temporay;
-								if (temporay > 0) {
-									open_ok_dhk ("赠送体力+" + temporay);
+							if (var_tilimax_int - var_tili_int >= huifuTili) {
+								var_tili_int += huifuTili;
+								todayHuifuTili+=huifuTili;
+								if (huifuTili > 0) {
+									open_ok_dhk ("赠送体力+" + huifuTili);
 									getfzbDateTime = System.DateTime.Now;
 								}
 							} else {
@@ -2401,17 +2395,13 @@ public class FishingGame : MonoBehaviour {
     }
     string DateDiff_day(System.DateTime DateTime1, System.DateTime DateTime2)
     {
-        string dateDiff = null;
         System.TimeSpan ts1 = DateTime1.Subtract(DateTime2).Duration();
-        dateDiff = ts1.Days.ToString();
-        return dateDiff;
+        return ts1.Days.ToString();
     }
     string DateDiff_hours(System.DateTime DateTime11, System.DateTime DateTime22)
     {
-        string dateDiff = null;
         System.TimeSpan ts1 = DateTime11.Subtract(DateTime22).Duration();
-        dateDiff = ts1.Hours.ToString();
-        return dateDiff;
+        return ts1.Hours.ToString();
     }
 	//=====内购=========
 	

@@ -199,8 +199,8 @@ public class BmobPayConsole : MonoBehaviour
 		{
 			return;
 		}
-		Text Textinfo22 = GameObject.Find("Textinfo").GetComponent<Text>();
-		Textinfo22.text = "当前累积充值：" + blvar.vipAllBuyMoney.ToString() + "￥";
+		Text Textinfo = GameObject.Find("Textinfo").GetComponent<Text>();
+		Textinfo.text = "当前累积充值：" + blvar.vipAllBuyMoney.ToString() + "￥";
 
 		Button button1, button2, button3;
 		button1 = GameObject.Find("ButtonVip1").GetComponent<Button>();

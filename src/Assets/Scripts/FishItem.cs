@@ -55,7 +55,7 @@ public class FishItem : MonoBehaviour {
 			//生成鱼箱
 			GameObject GridPosition = GameObject.Find ("Panel_chichi_grid");
 			if(GridPosition == null)    return;
-			GameObject shuichi_item = GameObject.Instantiate(shuichi_item_prefab)as GameObject;
+			GameObject shuichi_item = GameObject.Instantiate(shuichi_item_prefab);
 			shuichi_item.transform.parent = GridPosition.transform;
 			shuichi_item.transform.localScale=new Vector3(1,1,1);
 			shuichi_item.name = "shuichi_item_clone["+i+"]";
@@ -115,7 +115,7 @@ public class FishItem : MonoBehaviour {
 					
 					//节点！
 					progressbarscrollbar.value=(float)datehourdouble;
-					int haha=DateDiffMinute(datemax,NowDete);
+					int leftMinute=DateDiffMinute(datemax,NowDete);
 					FishHour.text="剩余"+DateDiffHour(datemax,NowDete);
 					Debug.Log(i+"没有成熟，剩余小时@"+DateDiffMinute(datemax,NowDete)+"MAX成熟时间为@"+datemax+"放养时间为"+datehour+"现在时间"+NowDete);
 					
@@ -149,7 +149,7 @@ public class FishItem : MonoBehaviour {
 					}
 					
 				
-					fish[i].NowGetGold=fish[i].MaxPrice*(fish[i].MaxMinute-haha)/fish[i].MaxMinute;//当前应得到的金币
+					fish[i].NowGetGold=fish[i].MaxPrice*(fish[i].MaxMinute-leftMinute)/fish[i].MaxMinute;//当前应得到的金币
 					FishTextGold.text=(fish[i].NowGetGold*fish[i].StoreCount).ToString();
 				}
 				if(DateCompare(datemax,NowDete)==-1 || DateCompare(datemax,NowDete)==0){
@@ -252,43 +252,33 @@ public class FishItem : MonoBehaviour {
 	string DateDiff(DateTime DateTime1, DateTime DateTime2)
 	{
 		
-		string dateDiff = null;
 		TimeSpan ts = DateTime1.Subtract(DateTime2).Duration();
-		dateDiff = ts.Days.ToString()+"天"
+		return ts.Days.ToString()+"天"
 			+ts.Hours.ToString()+"小时"
 				+ts.Minutes.ToString()+"分";
-		return dateDiff;
 	}
 	//返回两个日期相隔的天数
 	int DateDiffDay(DateTime DateTime1, DateTime DateTime2)
 	{
 		
-		string dateDiff = null;
 		TimeSpan ts = DateTime1.Subtract(DateTime2).Duration();
-		dateDiff = ts.Days.ToString();
-		
-		return int.Parse(dateDiff);
+		return ts.Days;
 	}
 	//返回两个日期相隔的小时
 	string DateDiffHour(DateTime DateTime1, DateTime DateTime2)
 	{
 		
-		string dateDiff = null;
 		TimeSpan ts = DateTime1.Subtract(DateTime2).Duration();
-		dateDiff =
+		return
 			(ts.Days*24+ts.Hours).ToString()  +"小时"
 				+ts.Minutes.ToString()    +"分";
-		return dateDiff;
 	}
 	//返回两个日期相隔的分钟数
 	int DateDiffMinute(DateTime DateTime1, DateTime DateTime2)
 	{
 		
-		string dateDiff = null;
 		TimeSpan ts = DateTime1.Subtract(DateTime2).Duration();
-		dateDiff =
-			(ts.Days*1440+ts.Hours*60+ts.Minutes).ToString();
-		return int.Parse(dateDiff);
+		return ts.Days*1440+ts.Hours*60+ts.Minutes;
 	}
 	//返回两个日期谁大谁小,System.DateTime.Compare(date1, date2);
 	//如果 value 小于 0，则 t1 早于 t2。
@@ -296,9 +286,7 @@ public class FishItem : MonoBehaviour {
 	//如果 value 大于 0，则 t1 晚于 t2。
 	int DateCompare(DateTime DateTime1, DateTime DateTime2)
 	{
-		int abc =System.DateTime.Compare(DateTime1, DateTime2);
-		
-		return abc;
+		return System.DateTime.Compare(DateTime1, DateTime2);
 	}
 	
 	//注意这个子程序
